@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Xunit;
+
+namespace XsltViewEngine.Tests
+{
+  public class Host : MarshalByRefObject
+  {
+    public string Get(string page)
+    {
+      var theWriter = new StringWriter();
+      HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, "", theWriter));
+      return theWriter.ToString();
+    }
+  }
+
+  public class TestEngine : XsltViewEngine
+  {
+    public HashSet<string> Files = new HashSet<string>();
+
+    protected override bool FileExists(ControllerContext controllerContext, string virtualPath)
+    {
+      return this.Files.Contains(virtualPath);
+    }
+  }
+
+  public class Tests
+  {
+    [Fact]
+    public void TodoPageListsEveryTodo()
+    {
+      var theSite = Path.GetFullPath("../../../../src");
+      var theAssembly = typeof(Host).Assembly.Location;
+      File.Copy(theAssembly, Path.Combine(theSite, "bin", Path.GetFileName(theAssembly)), true);
+      var theHost = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", theSite);
+      var theHtml = theHost.Get("Todo");
+      foreach (var theTodo in new TodoRepo().GetAll().Elements())
+      {
+        foreach (var theAttribute in theTodo.Attributes())
+        {
+          Assert.Contains("<td>" + theAttribute.Value + "</td>", theHtml);
+        }
+      }
+    }
+
+    [Fact]
+    public void FindViewSearchesTheLocationsInOrder()
+    {
+      var theEngine = new TestEngine { ViewLocationCache = DefaultViewLocationCache.Null };
+      var theRouteData = new RouteData();
+      theRouteData.Values["controller"] = "Todo";
+      var theContext = new ControllerContext { RouteData = theRouteData };
+
+      var theMissing = theEngine.FindView(theContext, "Index", null, false);
+      Assert.Null(theMissing.View);
+      Assert.Equal(new[] {
+        "~/XSLTs/Todo/Index.xsl",
+        "~/XSLTs/Shared/Index.xsl",
+        "~/XSLTs/Todo/Index.xslt",
+        "~/XSLTs/Shared/Index.xslt"
+      }, theMissing.SearchedLocations);
+
+      theEngine.Files.Add("~/XSLTs/Shared/Index.xslt");
+      Assert.IsType<XsltView>(theEngine.FindView(theContext, "Index", null, false).View);
+    }
+  }
+}
