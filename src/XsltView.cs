@@ -21,7 +21,7 @@ namespace XsltViewEngine
       var theXsltPath = viewContext.HttpContext.Server.MapPath(this._path);
       // ViewData["data"] must hold an XElement when set, or the cast throws.
       var theXmlText = viewContext.ViewData["data"] != null ? ((XElement)viewContext.ViewData["data"]).ToString() : "";
-      var theXDocument = XDocument.Parse(theXmlText);
+      var theXDocument = theXmlText != "" ? XDocument.Parse(theXmlText) : new XDocument();
       var theXsltCommand = new XslCompiledTransform();
       theXsltCommand.Load(theXsltPath);
       theXsltCommand.Transform(theXDocument.CreateReader(), null, writer);

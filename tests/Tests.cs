@@ -29,6 +29,19 @@ namespace XsltViewEngine.Tests
     }
   }
 
+  public class TestServer : HttpServerUtilityBase
+  {
+    public override string MapPath(string path)
+    {
+      return Path.GetFullPath("../../../../src" + path.Substring(1));
+    }
+  }
+
+  public class TestHttpContext : HttpContextBase
+  {
+    public override HttpServerUtilityBase Server { get { return new TestServer(); } }
+  }
+
   public class Tests
   {
     [Fact]
@@ -67,6 +80,15 @@ namespace XsltViewEngine.Tests
 
       theEngine.Files.Add("~/XSLTs/Shared/Index.xslt");
       Assert.IsType<XsltView>(theEngine.FindView(theContext, "Index", null, false).View);
+    }
+
+    [Fact]
+    public void RenderWithoutDataWritesAnEmptyPage()
+    {
+      var theContext = new ViewContext { HttpContext = new TestHttpContext(), ViewData = new ViewDataDictionary() };
+      var theWriter = new StringWriter();
+      new XsltView("~/XSLTs/Todo/Index.xsl").Render(theContext, theWriter);
+      Assert.Equal("", theWriter.ToString());
     }
   }
 }
